@@ -46,9 +46,17 @@ public static class Scenes
         sounds.score = Make("score", 0, 0, o).AddComponent<AudioSource>();
     }
 
+    // the purchases and ads objects of the menu and store scenes
+    static void AddStoreServices()
+    {
+        Make("IAPPersistentObject").AddComponent<IAPScript>();
+        Make("ChartboostPersistentObject").AddComponent<ChartboostScript>();
+    }
+
     static void MainMenuScene()
     {
         AddSounds();
+        AddStoreServices();
         MainMenu menu = Make("MainMenu").AddComponent<MainMenu>();
         Box("PlayGameButton", 0, 5);
         Box("2PlayGameButton", 0, 3);
@@ -132,6 +140,7 @@ public static class Scenes
     static void StoreScene()
     {
         AddSounds();
+        AddStoreServices();
         ScoreSceneScript score = Make("ScoreScene").AddComponent<ScoreSceneScript>();
         score.coinsInGame3DText = Text("CoinsText", -3, 7);
         score.yourMultiplier3DText = Text("MultiplierText", 0, 7);

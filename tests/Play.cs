@@ -10,6 +10,7 @@ static class Play
     public static void Load(string scene)
     {
         Scenes.Register();
+        Billing.paid = false;
         Engine.Load(scene);
         Engine.log.Clear();
     }

@@ -66,7 +66,7 @@ public static class Scenes
         menu.exitGameButton = Box("ExitGameButton", 0, -5);
     }
 
-    // the play area lies between the walls at x -5 and 5, from the water at y -6 up to 6
+    // the play area lies between the walls at x -5 and 5, above the water at y -6
     static void MainGameScene()
     {
         AddSounds();
@@ -91,8 +91,8 @@ public static class Scenes
         GameObject spanners = Make("Spanners");
         Make("SpannerLeft", -4, 0, spanners).AddComponent<LeftSpannerScript>().blade = blade;
         Make("SpannerRight", 4, 0, spanners).AddComponent<RightSpannerScript>().blade = blade;
-        Box("LeftWall", -5, 0, 1, 12, tag: "LeftWall");
-        Box("RightWall", 5, 0, 1, 12, tag: "RightWall");
+        Box("LeftWall", -5, 0, 1, 100, tag: "LeftWall");
+        Box("RightWall", 5, 0, 1, 100, tag: "RightWall");
 
         GameObject tapNow = Make("TapNow", 0, 2);
         tapNow.AddComponent<TapNowScript>();

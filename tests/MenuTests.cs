@@ -21,12 +21,14 @@ public class MenuTests
     }
 
     [Theory]
-    [InlineData("PlayGameButton", "ralvibex_mainGameScene")]
-    [InlineData("2PlayGameButton", "ralvibex_mainGame_2Players")]
-    [InlineData("StoreButton", "ralvibex_StoreScene")]
-    public void SceneButtonsLoadTheirScenes(string button, string scene)
+    [InlineData("ralvibex_mainMenuScene", "PlayGameButton", "ralvibex_mainGameScene")]
+    [InlineData("ralvibex_mainMenuScene", "2PlayGameButton", "ralvibex_mainGame_2Players")]
+    [InlineData("ralvibex_mainMenuScene", "StoreButton", "ralvibex_StoreScene")]
+    [InlineData("ralvibex_StoreScene", "PlayAgainButton", "ralvibex_mainGameScene")]
+    [InlineData("ralvibex_StoreScene", "MainMenuButton", "ralvibex_mainMenuScene")]
+    public void SceneButtonsLoadTheirScenes(string from, string button, string scene)
     {
-        Play.Load("ralvibex_mainMenuScene");
+        Play.Load(from);
         Play.Tap(button);
         Assert.Equal(new[] { "sound touch", "scene " + scene }, Engine.log);
     }

@@ -54,14 +54,4 @@ public class StoreTests
         Assert.Equal(500, PlayerPrefs.GetInt("goldCoins"));
         Assert.Equal(0, PlayerPrefs.GetInt("scoreMultiplierGrade"));
     }
-
-    [Theory]
-    [InlineData("PlayAgainButton", "ralvibex_mainGameScene")]
-    [InlineData("MainMenuButton", "ralvibex_mainMenuScene")]
-    public void SceneButtonsLoadTheirScenes(string button, string scene)
-    {
-        Play.Load("ralvibex_StoreScene");
-        Play.Tap(button);
-        Assert.Equal(new[] { "sound touch", "scene " + scene }, Engine.log);
-    }
 }

@@ -2,6 +2,7 @@
 // only the members the game and the example call.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -34,7 +35,7 @@ namespace UnityEngine
         public string tag = "Untagged";
         public bool activeSelf = true;
         internal bool destroyed;
-        internal readonly System.Collections.Generic.List<Component> components = new System.Collections.Generic.List<Component>();
+        internal readonly List<Component> components = new List<Component>();
         public Transform transform { get; }
 
         public GameObject(string name)

@@ -78,13 +78,13 @@ public static class Scenes
         PlayerScript playerScript = player.AddComponent<PlayerScript>();
         playerScript.moveSpeed = 0.1f;
         playerScript.jumpForce = 400;
-        playerScript.deadParticles = Prefab("DeadParticles");
+        playerScript.deadParticles = Particles("DeadParticles");
         player.AddComponent<Rigidbody2D>();
         player.AddComponent<Renderer>();
         Engine.Prefab(player);
         GameObject blade = Engine.Prefab(Box("Blade", 0, 0, tag: "Blade"));
         Engine.Prefab(Text("MultipliedScore_TextMesh", 0, 0).gameObject).AddComponent<multipliedScore_TextMeshScript>();
-        Prefab("Particles_CoinPickup");
+        Particles("Particles_CoinPickup");
 
         GameObject tapDetectionBox = Box("TapDetectionBox", 0, 0, 9, 12);
         tapDetectionBox.transform.position.z = -1;
@@ -107,7 +107,7 @@ public static class Scenes
         Text("PreGamePopUpText", 0, 1, popup).gameObject.AddComponent<PreGamePopUpText>();
 
         WaterScript waterScript = Box("Water", 0, -6.5f, 10, 1, trigger: true).AddComponent<WaterScript>();
-        waterScript.bubbles = Prefab("Bubbles");
+        waterScript.bubbles = Particles("Bubbles");
         waterScript.bubblesPosition = new Vector3(0, -6);
         Box("Rock", 0, 60, tag: "Rock").AddComponent<Rigidbody2D>();
         Pickup("ScorePickup");
@@ -115,7 +115,7 @@ public static class Scenes
     }
 
     // a particle prefab that removes itself
-    static GameObject Prefab(string name)
+    static GameObject Particles(string name)
     {
         GameObject o = Make(name);
         o.AddComponent<ParicleDestroyScript>();

@@ -188,10 +188,9 @@ public class PlayerScript : MonoBehaviour
     {
         // Vertical velocity is cleared first so every tap gives the same jump height, whether the
         // player is rising or falling.
-        int vZero = 0;
         Rigidbody2D body = GetComponent<Rigidbody2D>();
         Vector2 velocity = body.velocity;
-        velocity.y = vZero;
+        velocity.y = 0;
         body.velocity = velocity;
         body.AddForce(new Vector2(0.0f, jumpForce));
     }
@@ -199,10 +198,10 @@ public class PlayerScript : MonoBehaviour
     // inverts the players local scale in the x axis
     public virtual void flip()
     {
-        Vector3 scale = transform.gameObject.transform.localScale;
+        Vector3 scale = transform.localScale;
         // Mirroring localScale turns the sprite and its child objects to face the new direction.
-        scale.x = transform.gameObject.transform.localScale.x * -1;
-        transform.gameObject.transform.localScale = scale;
+        scale.x = transform.localScale.x * -1;
+        transform.localScale = scale;
     }
     public virtual void Main()
     {

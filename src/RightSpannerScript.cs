@@ -97,7 +97,7 @@ public class RightSpannerScript : MonoBehaviour
         // The length shrinks after each removal, so no position is used twice within a wave.
         _rnd = UnityEngine.Random.Range(0, bladePositions.length);
         // instantiate it with the correct position
-        Instantiate(blade, new Vector3(transform.position.x, (float)((bladePositions[_rnd] as float? ?? default(System.Single))), transform.position.z), Quaternion.identity);
+        Instantiate(blade, new Vector3(transform.position.x, bladePositions[_rnd] as float? ?? default(float), transform.position.z), Quaternion.identity);
         // remove it from the array as we cant use it again.
         bladePositions.RemoveAt(_rnd);
     }

@@ -106,8 +106,8 @@ public class PlayerScript : MonoBehaviour
             flip();
             //we add score and update the texts
             score++;
-            // Score is raised before the spanner copies it, so the opposite wall spawns blades for
-            // the new score.
+            // Score is raised before this side's spanner copies it; the opposite spanner spawns
+            // blades for the score it already holds.
             Instantiate(multipliedScoreParticles, transform.position, Quaternion.identity);
             sounds.PlayScoreSound();
             mainGameScript.UpdateScoreInGame();
